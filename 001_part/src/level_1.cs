@@ -218,6 +218,7 @@ public class level_1 : MonoBehaviour {
 				BlastFirePoint.SetActive(false);
 
 				PlayerPrefs.SetInt ("coins", 15);
+				return;
 			}
 
 

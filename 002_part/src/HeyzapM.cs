@@ -56,5 +56,6 @@ public class HeyzapM : MonoBehaviour {
 			if (adState.Equals("audio_starting")) {}
 			if (adState.Equals("audio_finished")) {}
 		};
+		HZVideoAd.SetDisplayListener(listener);
 	}
 }
