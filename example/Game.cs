@@ -116,9 +116,10 @@ public static class Game {
 			return Named (field.Name);
 		if (type == typeof(GameObject[]))
 			return Enumerable.Range (0, 5).Select (i => Named (field.Name + i)).ToArray ();
-		if (typeof(Component).IsAssignableFrom (type))
-			return Named (field.Name).GetComponent (type) ?? Named (field.Name).AddComponent (type);
-		return null;
+		if (!typeof(Component).IsAssignableFrom (type))
+			return null;
+		var gameObject = Named (field.Name);
+		return gameObject.GetComponent (type) ?? gameObject.AddComponent (type);
 	}
 
 	static List<Component> Components() =>

@@ -7,14 +7,14 @@ namespace Heyzap
 	public static class HeyzapAds
 	{
 		public const int FLAG_NO_OPTIONS = 0;
-		public static bool started;
+		internal static bool started;
 
 		public static void start(string publisherId, int options) => started = true;
 	}
 
 	public static class HZInterstitialAd
 	{
-		public static bool available;
+		static bool available;
 
 		public static void Fetch() => available = HeyzapAds.started;
 		public static bool IsAvailable() => available;

@@ -41,20 +41,22 @@ public class GameTests : IDisposable {
 
 	static string Progress => Game.Get<progress_bar> ("pb").display;
 
+	static void Reaches(string progress, params string[] commands){
+		Run (commands);
+		Assert.Equal (progress, Progress);
+	}
+
 	static bool Complete => GameObject.Find ("com_panel") != null;
 
 	[Fact]
 	public void Level1_chain_completes_shows_an_ad_and_moves_to_level2(){
 		Load ("level1");
 		Assert.Equal ("0/3", Progress);
-		Run ("kill 10");
-		Assert.Equal ("1/3", Progress);
-		Run ("eat 1");
-		Assert.Equal ("2/3", Progress);
+		Reaches ("1/3", "kill 10");
+		Reaches ("2/3", "eat 1");
 		Run ("dance 5", "pickup", "plant", "plant");
 		Assert.False (Complete);
-		Run ("fire");
-		Assert.Equal ("3/3", Progress);
+		Reaches ("3/3", "fire");
 		Assert.True (Complete);
 		Assert.Contains ("[Unity Ads]", output.ToString ());
 		Assert.Equal ("level2", menu.level_name);
@@ -64,29 +66,22 @@ public class GameTests : IDisposable {
 	public void Level1_needs_exactly_ten_kills_a_full_hunger_bar_and_fades_its_panel_after_100_calls(){
 		Load ("level1");
 		var panel = Game.Get<Image> ("mission_panel");
-		Run ("kill 9", "wait 97");
-		Assert.Equal ("0/3", Progress);
+		Reaches ("0/3", "kill 9", "wait 97");
 		Assert.Equal (1, panel.alpha);
 		Run ("wait 1");
 		Assert.Equal (0, panel.alpha);
-		Run ("kill 1", "eat 0.99");
-		Assert.Equal ("1/3", Progress);
-		Run ("eat 1");
-		Assert.Equal ("2/3", Progress);
+		Reaches ("1/3", "kill 1", "eat 0.99");
+		Reaches ("2/3", "eat 1");
 	}
 
 	[Fact]
 	public void Level2_chain_completes_through_level1s_fire_flag(){
 		Load ("level2");
 		Assert.Equal ("0/5", Progress);
-		Run ("kill 5", "eat 1", "kill 15");
-		Assert.Equal ("1/5", Progress);
-		Run ("kill 5");
-		Assert.Equal ("2/5", Progress);
-		Run ("dance 10");
-		Assert.Equal ("3/5", Progress);
-		Run ("kill 30");
-		Assert.Equal ("4/5", Progress);
+		Reaches ("1/5", "kill 5", "eat 1", "kill 15");
+		Reaches ("2/5", "kill 5");
+		Reaches ("3/5", "dance 10");
+		Reaches ("4/5", "kill 30");
 		Run ("pickup", "plant", "plant", "plant");
 		Assert.False (Complete);
 		Run ("fire");
@@ -100,18 +95,12 @@ public class GameTests : IDisposable {
 	public void Decompiled_level_chain_completes(string level, int kills, int moreKills, int bombs, string next){
 		Load (level);
 		Assert.Equal ("0/7", Progress);
-		Run ("dance 10");
-		Assert.Equal ("1/7", Progress);
-		Run ("eat 1");
-		Assert.Equal ("2/7", Progress);
-		Run ("eat 0", "kill " + kills);
-		Assert.Equal ("3/7", Progress);
-		Run ("eat 1");
-		Assert.Equal ("4/7", Progress);
-		Run ("kill " + moreKills);
-		Assert.Equal ("5/7", Progress);
-		Run ("dance 15");
-		Assert.Equal ("6/7", Progress);
+		Reaches ("1/7", "dance 10");
+		Reaches ("2/7", "eat 1");
+		Reaches ("3/7", "eat 0", "kill " + kills);
+		Reaches ("4/7", "eat 1");
+		Reaches ("5/7", "kill " + moreKills);
+		Reaches ("6/7", "dance 15");
 		Run ("pickup");
 		for (int i = 0; i < bombs; i++)
 			Run ("plant");
