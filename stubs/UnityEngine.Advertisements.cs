@@ -1,5 +1,6 @@
 // Stand-in for the Unity Ads SDK (UnityEngine.Advertisements): no ad service; ready once
-// initialized, and Show prints one line and reports the ad as watched to the end.
+// initialized, and Show prints one line, marked when initialized in test mode, and reports the ad
+// as watched to the end.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -15,13 +16,19 @@ namespace UnityEngine.Advertisements
 	{
 		public static bool isSupported = true;
 		public static bool isInitialized;
+		static bool testMode;
 
-		public static void Initialize(string gameId, bool testMode) => isInitialized = true;
+		public static void Initialize(string gameId, bool testMode)
+		{
+			isInitialized = true;
+			Advertisement.testMode = testMode;
+		}
+
 		public static bool IsReady() => isInitialized;
 
 		public static void Show(ShowOptions options)
 		{
-			Console.WriteLine("[Unity Ads] video ad shown");
+			Console.WriteLine("[Unity Ads] video ad shown" + (testMode ? " (test mode)" : ""));
 			options.resultCallback?.Invoke(ShowResult.Finished);
 		}
 	}

@@ -81,7 +81,11 @@ public class GameTests : IDisposable {
 		Reaches ("1/5", "kill 5", "eat 1", "kill 15");
 		Reaches ("2/5", "kill 5");
 		Reaches ("3/5", "dance 10");
+		var panel = Game.Get<Image> ("mission_panel");
+		Run ("wait 100");
+		Assert.Equal (0, panel.alpha);
 		Reaches ("4/5", "kill 30");
+		Assert.Equal (1, panel.alpha);
 		Run ("pickup", "plant", "plant", "plant");
 		Assert.False (Complete);
 		Run ("fire");
@@ -145,6 +149,7 @@ public class GameTests : IDisposable {
 		Load ("level1");
 		Game.Get<chkAdds> ("callAdds").checkAdStatus ();
 		Assert.Contains ("[Unity Ads]", output.ToString ());
+		Assert.DoesNotContain ("test mode", output.ToString ());
 		Assert.True (UnityAd.isReset);
 
 		Advertisement.isSupported = false;

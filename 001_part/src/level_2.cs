@@ -25,6 +25,7 @@ public class level_2 : MonoBehaviour {
 	bool d1 = true ;
 	bool d2 = true ;
 	bool d3 = true ;
+	bool d4 = true ;
 	public GameObject com_panel ;
 	public int com_count = 100 ;
 	public GameObject level3_panel ;
@@ -128,6 +129,7 @@ public class level_2 : MonoBehaviour {
 					danceInd[i].SetActive (true);
 				
 				((AnimationControllerExt)GameObject.FindWithTag ("player").GetComponent (typeof(AnimationControllerExt))).danc_count = 0;
+				dance_count = 0;
 
 				m2 = true;
 				m1 = false;
@@ -298,12 +300,10 @@ public class level_2 : MonoBehaviour {
 				mission_txt.text = "Fill the Hunger Bar";
 				pm_txt.text = "Fill the Hunger Bar";
 				
-				// Reuses d3 from the m3 stage; since m3 already cleared it, the m4 panel does not
-				// fade in again.
-				if (d3) {
+				if (d4) {
 					fade_count = 100 ;
 					onstart = true;
-					d3 = false;
+					d4 = false;
 				}
 
 				show_panel ();

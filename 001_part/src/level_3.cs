@@ -48,6 +48,8 @@ public class level_3 : MonoBehaviour
 
 	private bool d5;
 
+	private bool d6;
+
 	public GameObject com_panel;
 
 	public int com_count;
@@ -121,6 +123,7 @@ public class level_3 : MonoBehaviour
 		d3 = true;
 		d4 = true;
 		d5 = true;
+		d6 = true;
 		com_count = 100;
 	}
 
@@ -229,6 +232,7 @@ public class level_3 : MonoBehaviour
 				this.m5 = true;
 				this.m4 = false;
 				((AnimationControllerExt)GameObject.FindWithTag("player").GetComponent(typeof(AnimationControllerExt))).danc_count = 0;
+				this.dance_count = 0;
 				PlayerPrefs.SetInt("coins", 25);
 			}
 			if (this.m5 && this.dance_count == 15)
@@ -412,13 +416,11 @@ public class level_3 : MonoBehaviour
 				pb.display = "6/7";
 				mission_txt.text = "Fill the Hunger Bar";
 				pm_txt.text = "Fill the Hunger Bar";
-				// This uses d5, which step 5 has already cleared, so the panel is not re-shown
-				// here when step 6 starts.
-				if (this.d5)
+				if (this.d6)
 				{
 					this.fade_count = 100;
 					this.onstart = true;
-					this.d5 = false;
+					this.d6 = false;
 				}
 				this.show_panel();
 			}

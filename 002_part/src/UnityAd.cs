@@ -17,7 +17,7 @@ public class UnityAd : MonoBehaviour
 
 	private void Start () {
 		if (Advertisement.isSupported) {
-			Advertisement.Initialize (gameId, true);
+			Advertisement.Initialize (gameId, enableTestMode);
 		}
 	}
 
