@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityEngine.UI;
 
 [Serializable]
@@ -175,7 +174,7 @@ public class level_3 : MonoBehaviour
 				killtxt.CrossFadeAlpha((float)1, 1f, false);
 				// Uses the dance_count read on the previous frame, because the fresh value is only
 				// read further down.
-				killtxt.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.dance_count.ToString()), "/10");
+				killtxt.text = "" + this.dance_count + "/10";
 			}
 			this.show_panel();
 			this.hunger_bar = (int)((AnimationControllerExt)GameObject.FindWithTag("player").GetComponent(typeof(AnimationControllerExt))).barDisplay;
@@ -272,7 +271,7 @@ public class level_3 : MonoBehaviour
 				// next planting area and hides the previous one, so BplantingArea must hold at
 				// least 4 entries.
 				this.chkBombCount = this.chkBombCountS.bombCount;
-				bombCounttxt.text = RuntimeServices.op_Addition(string.Empty, this.chkBombCount);
+				bombCounttxt.text = "" + this.chkBombCount;
 				if (this.chkBombCount == 0)
 				{
 					BplantingArea[0].SetActive(true);
@@ -340,7 +339,7 @@ public class level_3 : MonoBehaviour
 				killimage.SetActive(true);
 				killdancepanel.SetActive(true);
 				killtxt.CrossFadeAlpha((float)1, 1f, false);
-				killtxt.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.zombie_kills.ToString()), "/30");
+				killtxt.text = "" + this.zombie_kills + "/30";
 				pb.barDisplay = 0.2857143f;
 				pb.display = "2/7";
 				mission_txt.text = "Kill 30 Zombies/People";
@@ -373,7 +372,7 @@ public class level_3 : MonoBehaviour
 			if (this.m4)
 			{
 				killtxt.CrossFadeAlpha((float)1, 1f, false);
-				killtxt.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.zombie_kills.ToString()), "/40");
+				killtxt.text = "" + this.zombie_kills + "/40";
 				killimage.SetActive(true);
 				killdancepanel.SetActive(true);
 				pb.barDisplay = 0.5714286f;
@@ -391,7 +390,7 @@ public class level_3 : MonoBehaviour
 			if (this.m5)
 			{
 				killtxt.CrossFadeAlpha((float)1, 1f, false);
-				killtxt.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.dance_count.ToString()), "/15");
+				killtxt.text = "" + this.dance_count + "/15";
 				killimage.SetActive(false);
 				danceimage.SetActive(true);
 				killdancepanel.SetActive(true);

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityEngine.UI;
 
 [Serializable]
@@ -169,7 +168,7 @@ public class level_4 : MonoBehaviour
 				}
 				// Uses the dance_count read on the previous frame, because the fresh value is only
 				// read further down.
-				killtxt.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.dance_count.ToString()), "/10");
+				killtxt.text = "" + this.dance_count + "/10";
 			}
 			this.show_panel();
 			this.hunger_bar = (int)((AnimationControllerExt)GameObject.FindWithTag("player").GetComponent(typeof(AnimationControllerExt))).barDisplay;
@@ -261,7 +260,7 @@ public class level_4 : MonoBehaviour
 				// Planted counts from 0 to 4 walk through five planting areas, so BplantingArea
 				// must hold at least 5 entries.
 				this.chkBombCount = this.chkBombCountS.bombCount;
-				bombCounttxt.text = RuntimeServices.op_Addition(string.Empty, this.chkBombCount);
+				bombCounttxt.text = "" + this.chkBombCount;
 				if (this.chkBombCount == 0)
 				{
 					BplantingArea[0].SetActive(true);
@@ -333,7 +332,7 @@ public class level_4 : MonoBehaviour
 				killimage.SetActive(true);
 				killdancepanel.SetActive(true);
 				killtxt.CrossFadeAlpha((float)1, 1f, false);
-				killtxt.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.zombie_kills.ToString()), "/35");
+				killtxt.text = "" + this.zombie_kills + "/35";
 				pb.barDisplay = 0.2857143f;
 				pb.display = "2/7";
 				mission_txt.text = "Kill 35 Zombies/People";
@@ -366,7 +365,7 @@ public class level_4 : MonoBehaviour
 			if (this.m4)
 			{
 				killtxt.CrossFadeAlpha((float)1, 1f, false);
-				killtxt.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.zombie_kills.ToString()), "/50");
+				killtxt.text = "" + this.zombie_kills + "/50";
 				killimage.SetActive(true);
 				killdancepanel.SetActive(true);
 				pb.barDisplay = 0.5714286f;
@@ -384,7 +383,7 @@ public class level_4 : MonoBehaviour
 			if (this.m5)
 			{
 				killtxt.CrossFadeAlpha((float)1, 1f, false);
-				killtxt.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, this.dance_count.ToString()), "/15");
+				killtxt.text = "" + this.dance_count + "/15";
 				killimage.SetActive(false);
 				danceimage.SetActive(true);
 				killdancepanel.SetActive(true);
