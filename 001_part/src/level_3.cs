@@ -144,7 +144,7 @@ public class level_3 : MonoBehaviour
 			((AnimationControllerExt)GameObject.FindWithTag("player").GetComponent(typeof(AnimationControllerExt))).danc_count = 0;
 			// A zero-duration fade hides the panel at once, so the first show_panel call can fade
 			// it in.
-			mission_panel.CrossFadeAlpha((float)0, (float)0, false);
+			mission_panel.CrossFadeAlpha(0, 0, false);
 			danceimage.SetActive(true);
 			killdancepanel.SetActive(true);
 			mission_txt.text = "Dance With 10 Zombies";
@@ -171,7 +171,7 @@ public class level_3 : MonoBehaviour
 					danceInd[i].SetActive(true);
 				}
 				pb.display = "0/7";
-				killtxt.CrossFadeAlpha((float)1, 1f, false);
+				killtxt.CrossFadeAlpha(1, 1f, false);
 				// Uses the dance_count read on the previous frame, because the fresh value is only
 				// read further down.
 				killtxt.text = "" + this.dance_count + "/10";
@@ -190,7 +190,7 @@ public class level_3 : MonoBehaviour
 				this.m1 = true;
 				danceimage.SetActive(false);
 				killdancepanel.SetActive(false);
-				killtxt.CrossFadeAlpha((float)0, 1f, false);
+				killtxt.CrossFadeAlpha(0, 1f, false);
 				// SetInt replaces the saved coin value rather than adding to it, so after step k
 				// the stored value is 5*k.
 				PlayerPrefs.SetInt("coins", 5);
@@ -320,8 +320,7 @@ public class level_3 : MonoBehaviour
 			}
 			if (this.m1)
 			{
-				// Each step fills the bar in sevenths, 1/7 = 0.142857, up to 6/7 = 0.857143.
-				pb.barDisplay = 0.14285715f;
+				pb.barDisplay = 1f/7f;
 				pb.display = "1/7";
 				mission_txt.text = "Fill the Hunger Bar";
 				pm_txt.text = "Fill the Hunger Bar";
@@ -338,9 +337,9 @@ public class level_3 : MonoBehaviour
 			{
 				killimage.SetActive(true);
 				killdancepanel.SetActive(true);
-				killtxt.CrossFadeAlpha((float)1, 1f, false);
+				killtxt.CrossFadeAlpha(1, 1f, false);
 				killtxt.text = "" + this.zombie_kills + "/30";
-				pb.barDisplay = 0.2857143f;
+				pb.barDisplay = 2f/7f;
 				pb.display = "2/7";
 				mission_txt.text = "Kill 30 Zombies/People";
 				pm_txt.text = "Kill 30 Zombies/People";
@@ -354,10 +353,10 @@ public class level_3 : MonoBehaviour
 			}
 			if (this.m3)
 			{
-				killtxt.CrossFadeAlpha((float)0, 1f, false);
+				killtxt.CrossFadeAlpha(0, 1f, false);
 				killimage.SetActive(false);
 				killdancepanel.SetActive(false);
-				pb.barDisplay = 0.42857143f;
+				pb.barDisplay = 3f/7f;
 				pb.display = "3/7";
 				mission_txt.text = "Fill the Hunger Bar";
 				pm_txt.text = "Fill the Hunger Bar";
@@ -371,11 +370,11 @@ public class level_3 : MonoBehaviour
 			}
 			if (this.m4)
 			{
-				killtxt.CrossFadeAlpha((float)1, 1f, false);
+				killtxt.CrossFadeAlpha(1, 1f, false);
 				killtxt.text = "" + this.zombie_kills + "/40";
 				killimage.SetActive(true);
 				killdancepanel.SetActive(true);
-				pb.barDisplay = 0.5714286f;
+				pb.barDisplay = 4f/7f;
 				pb.display = "4/7";
 				mission_txt.text = "Kill 40 Zombies/People";
 				pm_txt.text = "Kill 40 Zombies/People";
@@ -389,12 +388,12 @@ public class level_3 : MonoBehaviour
 			}
 			if (this.m5)
 			{
-				killtxt.CrossFadeAlpha((float)1, 1f, false);
+				killtxt.CrossFadeAlpha(1, 1f, false);
 				killtxt.text = "" + this.dance_count + "/15";
 				killimage.SetActive(false);
 				danceimage.SetActive(true);
 				killdancepanel.SetActive(true);
-				pb.barDisplay = 0.71428573f;
+				pb.barDisplay = 5f/7f;
 				pb.display = "5/7";
 				mission_txt.text = "Dance with 15 Zombies";
 				pm_txt.text = "Dance with 15 Zombies";
@@ -408,10 +407,10 @@ public class level_3 : MonoBehaviour
 			}
 			if (this.m6)
 			{
-				killtxt.CrossFadeAlpha((float)0, 1f, false);
+				killtxt.CrossFadeAlpha(0, 1f, false);
 				danceimage.SetActive(false);
 				killdancepanel.SetActive(false);
-				pb.barDisplay = 0.85714287f;
+				pb.barDisplay = 6f/7f;
 				pb.display = "6/7";
 				mission_txt.text = "Fill the Hunger Bar";
 				pm_txt.text = "Fill the Hunger Bar";
@@ -438,13 +437,13 @@ public class level_3 : MonoBehaviour
 			if (this.fade_count != 0)
 			{
 				this.fade_count--;
-				mission_txt.CrossFadeAlpha((float)1, 1f, false);
-				mission_panel.CrossFadeAlpha((float)1, 1f, false);
+				mission_txt.CrossFadeAlpha(1, 1f, false);
+				mission_panel.CrossFadeAlpha(1, 1f, false);
 			}
 			else if (this.fade_count <= 0)
 			{
-				mission_panel.CrossFadeAlpha((float)0, 1f, false);
-				mission_txt.CrossFadeAlpha((float)0, 1f, false);
+				mission_panel.CrossFadeAlpha(0, 1f, false);
+				mission_txt.CrossFadeAlpha(0, 1f, false);
 				this.onstart = false;
 			}
 		}

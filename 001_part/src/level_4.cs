@@ -142,7 +142,7 @@ public class level_4 : MonoBehaviour
 			player.transform.position = transform.position;
 			player1.transform.position = transform.position;
 			((AnimationControllerExt)GameObject.FindWithTag("player").GetComponent(typeof(AnimationControllerExt))).danc_count = 0;
-			mission_panel.CrossFadeAlpha((float)0, (float)0, false);
+			mission_panel.CrossFadeAlpha(0, 0, false);
 			danceimage.SetActive(true);
 			killdancepanel.SetActive(true);
 			mission_txt.text = "Dance With 10 Zombies";
@@ -161,7 +161,7 @@ public class level_4 : MonoBehaviour
 			if (!this.m1)
 			{
 				pb.display = "0/7";
-				killtxt.CrossFadeAlpha((float)1, 1f, false);
+				killtxt.CrossFadeAlpha(1, 1f, false);
 				for (int i = 0; i < danceInd.Length; i++)
 				{
 					danceInd[i].SetActive(true);
@@ -184,7 +184,7 @@ public class level_4 : MonoBehaviour
 				this.m1 = true;
 				danceimage.SetActive(false);
 				killdancepanel.SetActive(false);
-				killtxt.CrossFadeAlpha((float)0, 1f, false);
+				killtxt.CrossFadeAlpha(0, 1f, false);
 				// SetInt replaces the saved coin value rather than adding to it, so after step k
 				// the stored value is 5*k.
 				PlayerPrefs.SetInt("coins", 5);
@@ -313,8 +313,7 @@ public class level_4 : MonoBehaviour
 			}
 			if (this.m1)
 			{
-				// Each step fills the bar in sevenths, 1/7 = 0.142857, up to 6/7 = 0.857143.
-				pb.barDisplay = 0.14285715f;
+				pb.barDisplay = 1f/7f;
 				pb.display = "1/7";
 				mission_txt.text = "Fill the Hunger Bar";
 				pm_txt.text = "Fill the Hunger Bar";
@@ -331,9 +330,9 @@ public class level_4 : MonoBehaviour
 			{
 				killimage.SetActive(true);
 				killdancepanel.SetActive(true);
-				killtxt.CrossFadeAlpha((float)1, 1f, false);
+				killtxt.CrossFadeAlpha(1, 1f, false);
 				killtxt.text = "" + this.zombie_kills + "/35";
-				pb.barDisplay = 0.2857143f;
+				pb.barDisplay = 2f/7f;
 				pb.display = "2/7";
 				mission_txt.text = "Kill 35 Zombies/People";
 				pm_txt.text = "Kill 35 Zombies/People";
@@ -347,10 +346,10 @@ public class level_4 : MonoBehaviour
 			}
 			if (this.m3)
 			{
-				killtxt.CrossFadeAlpha((float)0, 1f, false);
+				killtxt.CrossFadeAlpha(0, 1f, false);
 				killimage.SetActive(false);
 				killdancepanel.SetActive(false);
-				pb.barDisplay = 0.42857143f;
+				pb.barDisplay = 3f/7f;
 				pb.display = "3/7";
 				mission_txt.text = "Fill the Hunger Bar";
 				pm_txt.text = "Fill the Hunger Bar";
@@ -364,11 +363,11 @@ public class level_4 : MonoBehaviour
 			}
 			if (this.m4)
 			{
-				killtxt.CrossFadeAlpha((float)1, 1f, false);
+				killtxt.CrossFadeAlpha(1, 1f, false);
 				killtxt.text = "" + this.zombie_kills + "/50";
 				killimage.SetActive(true);
 				killdancepanel.SetActive(true);
-				pb.barDisplay = 0.5714286f;
+				pb.barDisplay = 4f/7f;
 				pb.display = "4/7";
 				mission_txt.text = "Kill 50 Zombies/People";
 				pm_txt.text = "Kill 50 Zombies/People";
@@ -382,12 +381,12 @@ public class level_4 : MonoBehaviour
 			}
 			if (this.m5)
 			{
-				killtxt.CrossFadeAlpha((float)1, 1f, false);
+				killtxt.CrossFadeAlpha(1, 1f, false);
 				killtxt.text = "" + this.dance_count + "/15";
 				killimage.SetActive(false);
 				danceimage.SetActive(true);
 				killdancepanel.SetActive(true);
-				pb.barDisplay = 0.71428573f;
+				pb.barDisplay = 5f/7f;
 				pb.display = "5/7";
 				mission_txt.text = "Dance with 15 Zombies";
 				pm_txt.text = "Dance with 15 Zombies";
@@ -401,10 +400,10 @@ public class level_4 : MonoBehaviour
 			}
 			if (this.m6)
 			{
-				killtxt.CrossFadeAlpha((float)0, 1f, false);
+				killtxt.CrossFadeAlpha(0, 1f, false);
 				danceimage.SetActive(false);
 				killdancepanel.SetActive(false);
-				pb.barDisplay = 0.85714287f;
+				pb.barDisplay = 6f/7f;
 				pb.display = "6/7";
 				mission_txt.text = "Fill the Hunger Bar";
 				pm_txt.text = "Fill the Hunger Bar";
@@ -430,13 +429,13 @@ public class level_4 : MonoBehaviour
 			if (this.fade_count != 0)
 			{
 				this.fade_count--;
-				mission_txt.CrossFadeAlpha((float)1, 1f, false);
-				mission_panel.CrossFadeAlpha((float)1, 1f, false);
+				mission_txt.CrossFadeAlpha(1, 1f, false);
+				mission_panel.CrossFadeAlpha(1, 1f, false);
 			}
 			else if (this.fade_count <= 0)
 			{
-				mission_panel.CrossFadeAlpha((float)0, 1f, false);
-				mission_txt.CrossFadeAlpha((float)0, 1f, false);
+				mission_panel.CrossFadeAlpha(0, 1f, false);
+				mission_txt.CrossFadeAlpha(0, 1f, false);
 				this.onstart = false;
 			}
 		}

@@ -25,11 +25,11 @@ public class loading : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.BeginGroup(new Rect(pos.x, pos.y, size.x, size.y));
-		GUI.Box(new Rect((float)0, (float)0, size.x, size.y), (Texture)progressBarEmpty, progress_empty);
+		GUI.Box(new Rect(0, 0, size.x, size.y), progressBarEmpty, progress_empty);
 		// The inner group clips the full texture to size.x * barDisplay, so 0.5 shows the left
 		// half.
-		GUI.BeginGroup(new Rect((float)0, (float)0, size.x * barDisplay, size.y));
-		GUI.Box(new Rect((float)0, (float)0, size.x, size.y), (Texture)progressBarFull, progress_full);
+		GUI.BeginGroup(new Rect(0, 0, size.x * barDisplay, size.y));
+		GUI.Box(new Rect(0, 0, size.x, size.y), progressBarFull, progress_full);
 		GUI.EndGroup();
 		GUI.EndGroup();
 	}
