@@ -101,8 +101,6 @@ public class level_1 : MonoBehaviour {
 		
 	void Update(){
 
-		bool f = true;
-
 		if (menu.level_name == "level1") {
 
 			if (m1 == false) {
@@ -200,7 +198,7 @@ public class level_1 : MonoBehaviour {
 				
 			// FirePress sets chkFire; from then on this block runs once and switches level_name,
 			// which stops all further level 1 updates.
-			if (chkFire == f) {
+			if (chkFire) {
 				firebtn.SetActive (false);
 				pb.barDisplay = 1;
 				pb.display = "3/3";

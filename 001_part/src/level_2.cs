@@ -92,8 +92,6 @@ public class level_2 : MonoBehaviour {
 	
 	void Update(){
 
-		bool f = true;
-
 		if (menu.level_name == "level2") {
 
 			// Written every frame while level 2 runs; level_1.Start reads this value to hide the
@@ -222,7 +220,7 @@ public class level_2 : MonoBehaviour {
 
 			// Once the level_1 fire flag is set, this switches to level 3, which ends further
 			// level 2 updates.
-			if (chkfiree == f) {
+			if (chkfiree) {
 				firebtn.SetActive (false);
 				goforFire.SetActive (false);
 				firebtn.SetActive (false);

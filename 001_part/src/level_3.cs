@@ -155,9 +155,6 @@ public class level_3 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Update keeps checking this flag, so the completion branch below runs on every frame once
-		// level_1 reports a fire, not just on the first.
-		bool fired = true;
 		if (menu.level_name == "level3")
 		{
 			// This value is written on every frame while the stage is active.
@@ -307,7 +304,7 @@ public class level_3 : MonoBehaviour
 				bombcountImg.SetActive(false);
 				this.chkfiree = ((level_1)GameObject.Find("level1").GetComponent(typeof(level_1))).chkFire;
 			}
-			if (this.chkfiree == fired)
+			if (this.chkfiree)
 			{
 				firebtn.SetActive(false);
 				goforFire.SetActive(false);

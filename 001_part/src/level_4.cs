@@ -153,7 +153,6 @@ public class level_4 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool fired = true;
 		if (menu.level_name == "level4")
 		{
 			// This value is written on every frame while the stage is active.
@@ -300,7 +299,7 @@ public class level_4 : MonoBehaviour
 				bombcountImg.SetActive(false);
 				this.chkfiree = ((level_1)GameObject.Find("level1").GetComponent(typeof(level_1))).chkFire;
 			}
-			if (this.chkfiree == fired)
+			if (this.chkfiree)
 			{
 				firebtn.SetActive(false);
 				goforFire.SetActive(false);

@@ -21,8 +21,7 @@ public class InterstitialAD : MonoBehaviour
 
     void RequestInterstitial()
     {
-        string ad = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
-        interstitial = new InterstitialAd(ad);
+        interstitial = new InterstitialAd("YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID");
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
     }

@@ -33,7 +33,6 @@ public class RewardAD : MonoBehaviour
 
     private void RequestRewardBasedVideo()
     {
-        string adId = "YOUR_ADMOB_ALTERNATE_REWARDED_AD_UNIT_ID";
         this.rewardBasedVideo = RewardBasedVideoAd.Instance;
         AdRequest request = new AdRequest.Builder().Build();
         rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARDED_AD_UNIT_ID");
