@@ -33,7 +33,7 @@ public class UnityAd : MonoBehaviour
 		}
 		if (Advertisement.IsReady ()) {				
 			ShowOptions options = new ShowOptions();
-			options.resultCallback = AdCallbackhanler;
+			options.resultCallback = AdCallbackHandler;
             if (Advertisement.IsReady())
             {
                 Advertisement.Show(options);
@@ -50,7 +50,7 @@ public class UnityAd : MonoBehaviour
 		return isReady;
 	}
 
-	private void AdCallbackhanler(ShowResult result) {
+	private void AdCallbackHandler(ShowResult result) {
 		switch (result) {
 		case ShowResult.Failed:
 			break;
